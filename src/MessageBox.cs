@@ -79,7 +79,7 @@ public class MessageBox : MonoBehaviour {
 					textLength ++;
 				}
 				viewString = textString.Substring(0,textLength);
-				MessageText.GetComponent<TextMesh>().text = viewString;
+				MessageText.GetComponent<TextMesh>().text = TextProcess(viewString);
 			}
 		}
 	}

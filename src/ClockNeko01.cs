@@ -25,8 +25,8 @@ public class ClockNeko01 : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0)) {
 			
 			Vector2 tapPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-			Collider2D collition2d = Physics2D.OverlapPoint (tapPoint);
-			if (collition2d) {
+			Collider2D collision2d = Physics2D.OverlapPoint (tapPoint);
+			if (collision2d) {
 				RaycastHit2D hitObject = Physics2D.Raycast (tapPoint, -Vector2.up);
 				// tapFlag blocks new taps until the restore below has run, so only one animation
 				// is active at a time.

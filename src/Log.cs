@@ -8,7 +8,7 @@ public class Log : MonoBehaviour {
 	private Rect textRect;
 	private GUIStyle textStyle;
 	private string textString;
-	private string veiwString;
+	private string viewString;
 
 	void Start () {
 		textRect = new Rect( 0.0f, 0.0f, 500.0f, 500.0f);

@@ -9,10 +9,10 @@ public class MessageBox : MonoBehaviour {
 	private GameObject Log;
 
 	private GameObject MessageText;
-	private GameObject NextSigh;
+	private GameObject NextSign;
 
 	private GameObject UIController;
-	private Animator NextSighAnime;
+	private Animator NextSignAnime;
 
 	// Message box 関連
 	private string textString;

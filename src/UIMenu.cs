@@ -92,8 +92,8 @@ public class UIMenu : MonoBehaviour {
 			Vector2 tapPoint = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			// The overlap test only gates the raycast; the name used comes from the raycast hit
 			// below, which may be a different collider.
-			Collider2D collition2d = Physics2D.OverlapPoint (tapPoint);
-			if (collition2d) {
+			Collider2D collision2d = Physics2D.OverlapPoint (tapPoint);
+			if (collision2d) {
 				RaycastHit2D hitObject = Physics2D.Raycast (tapPoint, -Vector2.up);
 				if (hitObject) {
 					string hitObjectName = hitObject.collider.gameObject.name;

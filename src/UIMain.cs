@@ -80,15 +80,15 @@ public class UIMain : MonoBehaviour {
 		screenHeight = Screen.height;
 		// Scale follows height only, so on a 1348-pixel-tall screen it is 2.0 and a 150-wide
 		// button becomes 300 wide whatever the width.
-		screenScale = (float)(screenHeight)/(float)(baseHeight);//解像度の調整
+		screenScale = (float)screenHeight/baseHeight;//解像度の調整
 
 		// ボタンの大きさを調整
 		btnSizeX = (int)Mathf.Floor(150f*screenScale);
 		btnSizeY = (int)Mathf.Floor(65f*screenScale);
 
-		// The integer division runs before the float cast, so an odd width of 1081 gives 540.
-		btnX = (int)Mathf.Floor((float)(screenWidth/2));
-		btnY = (int)Mathf.Floor((float)(screenHeight/2));
+		// The integer division runs first, so an odd width of 1081 gives 540.
+		btnX = (int)Mathf.Floor(screenWidth/2);
+		btnY = (int)Mathf.Floor(screenHeight/2);
 
 		guiFlag = false;
 		twitterScreenFlag = false;

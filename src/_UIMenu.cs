@@ -48,14 +48,14 @@ public class _UIMenu : MonoBehaviour {
 		//実行中の端末の画面の解像度を取得
 		screenWidth = Screen.width;
 		screenHeight = Screen.height;
-		screenScale = (float)(screenHeight)/(float)(baseHeight);//解像度の調整
+		screenScale = (float)screenHeight/baseHeight;//解像度の調整
 
 		// ボタンの大きさを調整
 		btnSizeX = (int)Mathf.Floor(150f*screenScale);
 		btnSizeY = (int)Mathf.Floor(65f*screenScale);
 
-		btnX = (int)Mathf.Floor((float)(screenWidth/2));
-		btnY = (int)Mathf.Floor((float)(screenHeight/2));
+		btnX = (int)Mathf.Floor(screenWidth/2);
+		btnY = (int)Mathf.Floor(screenHeight/2);
 
 		guiFlag = false;
 	}

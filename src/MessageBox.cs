@@ -99,29 +99,28 @@ public class MessageBox : MonoBehaviour {
 	/// Breaks text into lines of 12 characters, up to four lines; 30 characters give 12, 12 and 6.
 	/// </summary>
 	string TextProcess(string str){
-		string str1 = str;
 		string str2 = string.Empty;
 
-		if(str1.Length <= MessageLengthX){
-			str2 = str1.Substring(0,str1.Length);
-		}else if(str1.Length <= MessageLengthX*2){
-			str2 = str1.Substring(0,MessageLengthX);
+		if(str.Length <= MessageLengthX){
+			str2 = str.Substring(0,str.Length);
+		}else if(str.Length <= MessageLengthX*2){
+			str2 = str.Substring(0,MessageLengthX);
 			str2 += "\n";
-			str2 += str1.Substring(MessageLengthX,str1.Length - MessageLengthX);
-		}else if(str1.Length <= MessageLengthX*3){
-			str2 = str1.Substring(0,MessageLengthX);
+			str2 += str.Substring(MessageLengthX,str.Length - MessageLengthX);
+		}else if(str.Length <= MessageLengthX*3){
+			str2 = str.Substring(0,MessageLengthX);
 			str2 += "\n";
-			str2 += str1.Substring(MessageLengthX,MessageLengthX);
+			str2 += str.Substring(MessageLengthX,MessageLengthX);
 			str2 += "\n";
-			str2 += str1.Substring(MessageLengthX*2,str1.Length - MessageLengthX*2);
-		}else if(str1.Length <= MessageLengthX*4){
-			str2 = str1.Substring(0,MessageLengthX);
+			str2 += str.Substring(MessageLengthX*2,str.Length - MessageLengthX*2);
+		}else if(str.Length <= MessageLengthX*4){
+			str2 = str.Substring(0,MessageLengthX);
 			str2 += "\n";
-			str2 += str1.Substring(MessageLengthX,MessageLengthX);
+			str2 += str.Substring(MessageLengthX,MessageLengthX);
 			str2 += "\n";
-			str2 += str1.Substring(MessageLengthX*2,MessageLengthX);
+			str2 += str.Substring(MessageLengthX*2,MessageLengthX);
 			str2 += "\n";
-			str2 += str1.Substring(MessageLengthX*3,str1.Length - MessageLengthX*3);
+			str2 += str.Substring(MessageLengthX*3,str.Length - MessageLengthX*3);
 		}
 		return str2;
 	}

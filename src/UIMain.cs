@@ -123,9 +123,9 @@ public class UIMain : MonoBehaviour {
 				count++;
 			}
 
-			// count stops at 10, so the model is instantiated only once, on the first fixed step
-			// of state 0.
-			if(count == 1){
+			// The drag pointer may reset count while the cover slides, so the model is
+			// instantiated only when none has been yet.
+			if(count == 1 && Live2DModelObject == null){
 				Live2DModelObject = Instantiate (Live2DModel, new Vector2(0,-0.5f), Quaternion.identity) as GameObject;
 
 			}

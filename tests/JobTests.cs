@@ -54,6 +54,8 @@ public class JobTests {
 		Assert.Equal ("STAY", Find<UIMain> ("UIController").charaStatus);
 		Assert.Contains ("Button (27, 537, 150, 65)", shown);
 		Assert.Contains ("Button (217, 537, 150, 65)", shown);
+		shown = Open ("Live2DMain", "wait 3", "drag 197 270", "wait 2", "show");
+		Assert.Single (shown.Split ('\n'), line => line.StartsWith ("Live2DModel1(Clone)"));
 	}
 
 	[Fact]
